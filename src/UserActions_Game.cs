@@ -571,7 +571,7 @@ public class UserActions_Game : MonoBehaviour
           return;
         }
 
-        if (td.transportType == TransportType.Town_bus && !DataSaver.IsBuses)
+        if (td.transportType == TransportType.Town_bus && !DataSaver.IsTrucks)
         {
           _isBlockTouchActions = true;
           textBusesTrucks.text = "У вас нет примочки для остановки грузовиков. Её можно приобрести в игровом магазине.";

@@ -1,0 +1,6 @@
+public enum Currencies
+{
+    RUBLE,
+    DOLLAR,
+    EURO
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Init_Chase : MonoBehaviour
+{
+    // ТС, за которым началась погоня
+    public static TransportType chaseCarNumber;
+}

@@ -1,0 +1,6 @@
+public enum RoadLane
+{
+    NONE,
+    LEFT,
+    RIGHT
+}

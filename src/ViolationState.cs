@@ -1,0 +1,6 @@
+public enum ViolationState
+{
+    DON_T_STOP,
+    DEFINED,
+    UNDEFINED
+}
