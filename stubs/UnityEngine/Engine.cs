@@ -74,6 +74,7 @@ namespace UnityEngine
             foreach (var obj in dead)
             {
                 obj.destroyed = true;
+                obj.components.ForEach(c => c.destroyed = true);
                 objects.Remove(obj);
                 foreach (var script in obj.components.OfType<MonoBehaviour>().Where(s => s.awoken))
                 {
