@@ -2,6 +2,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,7 +20,7 @@ public static class Host
         Engine.Step(Frame);
     }
 
-    // one move, then a frame; false for a move that is not understood
+    // one move, then a frame; false for a move that is not understood, or names nothing in the scene
     public static bool Do(string move)
     {
         string[] words = move.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -53,12 +54,19 @@ public static class Host
                 }
                 return true;
             default:
-                var script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => s.GetType().GetMethod(words[0]) != null);
+                var script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => words[0].StartsWith("Action_") && s.GetType().GetMethod(words[0]) != null);
                 if (script == null)
                 {
                     return false;
                 }
-                script.GetType().GetMethod(words[0]).Invoke(script, null);
+                try
+                {
+                    script.GetType().GetMethod(words[0]).Invoke(script, null);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Debug.LogException(e.InnerException);
+                }
                 break;
         }
         Engine.Step(Frame);
@@ -67,7 +75,7 @@ public static class Host
 
     public static Transform Find(string name)
     {
-        return UnityEngine.Object.FindObjectsOfType<Transform>(true).First(t => t.name == name);
+        return UnityEngine.Object.FindObjectsOfType<Transform>(true).FirstOrDefault(t => t.name == name) ?? throw new ArgumentException(name);
     }
 
     // a finger down at the point, moved dx pixels sideways over ten frames, and lifted

@@ -11,7 +11,16 @@ public static class Program
         string move;
         while ((move = Console.ReadLine()) != null)
         {
-            Console.Write(Host.Do(move) ? Host.Show() : "unknown move: " + move + "\n");
+            bool done;
+            try
+            {
+                done = Host.Do(move);
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+            {
+                done = false;
+            }
+            Console.Write(done ? Host.Show() : "unknown move: " + move + "\n");
         }
         PlayerPrefs.Save();
     }
