@@ -16,6 +16,10 @@ public class TrafficTests : SceneTest
         Do("wait 1");
         Assert.True(right.transform.localPosition.z > rightZ && left.transform.localPosition.z < leftZ);
         Assert.Equal(180, Math.Abs(left.transform.rotation.eulerAngles.y - right.transform.rotation.eulerAngles.y), 1);
+        WaitFor(() => right.API_GetIsCanBeDetected());
+        Assert.InRange(right.transform.position.z, -88.2f, -87.8f);
+        WaitFor(() => !right.API_GetIsCanBeDetected());
+        Assert.InRange(right.transform.position.z, -72.2f, -71.8f);
 
         WaitFor(() => !right && !left);
     }
@@ -86,23 +90,24 @@ public class TrafficTests : SceneTest
     {
         DataSaver.Currency = (int)Currencies.DOLLAR;
         Host.Start();
-        Dialog.API_PreparateDialog(true);
         var states = Enumerable.Range(0, 30).Select(_ => { Dialog.API_PreparateDialog(false); return Dialog.API_GetViolationState(); }).Distinct();
         Assert.Equal(3, states.Count());
+        var radioStates = Enumerable.Range(0, 30).Select(_ => { Dialog.API_RadioPreparing("", TransportType.Sedan); return Dialog.API_GetViolationState(); });
+        Assert.DoesNotContain(ViolationState.UNDEFINED, radioStates);
 
-        while (Dialog.API_GetViolationState() != ViolationState.DEFINED) Dialog.API_PreparateDialog(true);
+        do Dialog.API_PreparateDialog(true); while (Dialog.API_GetViolationState() != ViolationState.DEFINED);
         Assert.Equal("D", Dialog.textCategory.text);
         Assert.EndsWith(" $", Actions.textPenalty.text);
         Assert.False(Actions.buttonTopLeft.activeSelf);
         Assert.Equal(("WRITE THE PROTOCOL", "WHAT DO WE DO?", "RELEASE"), (Actions.textBottomLeft.text, Actions.textBottomRight.text, Actions.textTopRight.text));
 
-        while (Dialog.API_GetViolationState() != ViolationState.UNDEFINED) Dialog.API_PreparateDialog(false);
+        do Dialog.API_PreparateDialog(false); while (Dialog.API_GetViolationState() != ViolationState.UNDEFINED);
         Assert.Equal("B", Dialog.textCategory.text);
         Assert.Equal("", Actions.textPenalty.text);
         Assert.True(Actions.buttonTopLeft.activeSelf);
         Assert.Equal(("CHECK FOR ALCOHOL", "FALSELY ACCUSE"), (Actions.textBottomLeft.text, Actions.textBottomRight.text));
 
-        while (Dialog.API_GetViolationState() != ViolationState.DON_T_STOP) Dialog.API_PreparateDialog(false);
+        do Dialog.API_PreparateDialog(false); while (Dialog.API_GetViolationState() != ViolationState.DON_T_STOP);
         Assert.False(Actions.buttonTopLeft.activeSelf || Actions.buttonTopRight.activeSelf);
         Assert.Equal(("CHASE", "DO NOTHING"), (Actions.textBottomLeft.text, Actions.textBottomRight.text));
     }
@@ -151,8 +156,7 @@ public class TrafficTests : SceneTest
         Assert.False(Actions.buttonTopLeft.activeSelf);
         Assert.Contains(Actions.textDialog.text, new[] { "Documents is true", "Violating!.." });
 
-        Dialog.API_PreparateDialog(false);
-        while (Dialog.API_GetViolationState() != ViolationState.UNDEFINED) Dialog.API_PreparateDialog(false);
+        do Dialog.API_PreparateDialog(false); while (Dialog.API_GetViolationState() != ViolationState.UNDEFINED);
         Do("Action_BottomRightButtom");
         Assert.Equal(8, DataSaver.Runk);
         Assert.Contains(Actions.textDialog.text, new[] { "The driver asked the prosecutor", "Violating!.." });
