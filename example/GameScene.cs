@@ -35,7 +35,7 @@ public static class GameScene
         policeman.AddComponent<Animator>();
         var policeController = policeman.AddComponent<PoliceController>();
         policeController.tcr = tcr;
-        Fill(policeController, policeman);
+        Place(policeController, policeman);
         models.Add(policeman);
 
         var init = Obj("Init");
@@ -67,7 +67,7 @@ public static class GameScene
         Place(initStart, canvasProfile, "imageRunk2 textName textStopped textFines textBribes");
         Place(initStart, canvasSettings, "dropdownLanguage2 dropdownCurrency2 inputFieldName2 toggleSound2");
         Place(initStart, canvasFirstStart, "dropdownLanguage");
-        Fill(initStart, canvasMenu);
+        Place(initStart, canvasMenu);
         foreach (var padlock in initStart.padlocksLootions.Concat(initStart.padlocksCars).Concat(initStart.padlocksClothes))
         {
             padlock.AddComponent<Image>().sprite = new Sprite { name = "padlock" };
@@ -75,7 +75,7 @@ public static class GameScene
         settings.initStart = initStart;
         Place(settings, canvasSettings, "textLanguage textCurrency textName textSound");
         Place(settings, canvasProfile, "textStopped textFines textBribes");
-        Fill(settings, canvasMenu);
+        Place(settings, canvasMenu);
 
         userStart.cameraMenu = uag.cameraMenu = cameraMenu;
         userStart.cameraGame = uag.cameraGame = uag.mainCamera = cameraGame;
@@ -99,7 +99,7 @@ public static class GameScene
         Place(uag, uag.buttonBottomRight, "textBottomRight");
         Place(uag, uag.buttonTopRight, "textTopRight");
         Place(uag, canvasBuses, "textBusesTrucks");
-        Fill(uag, canvasGame);
+        Place(uag, canvasGame);
         uag.cameraPositionSlider.maxValue = uag.cameraPositions.Length - 1;
 
         dialog.uag = uag;
@@ -118,9 +118,9 @@ public static class GameScene
         Place(initGame, canvasWrittenProtocol, "textDischargedProtocol");
         initGame.canvasSalary = Obj("canvasSalary", null, false);
         Place(initGame, initGame.canvasSalary, "textSalary");
-        Fill(initGame, canvasGame);
+        Place(initGame, canvasGame);
         Place(dialog, initGame.forRadio2, "textRadio");
-        Fill(dialog, canvasDialog);
+        Place(dialog, canvasDialog);
 
         // the road along z, and the traffic
         var plane = Obj("Plane For Transport");
@@ -207,8 +207,6 @@ public static class GameScene
             }
         }
     }
-
-    static void Fill(Component script, GameObject parent) => Place(script, parent);
 
     static object Placeholder(Type type, string name, GameObject parent)
     {
