@@ -29,16 +29,11 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (var script in _Scripts().Where(s => !s.awoken))
+            foreach (var script in Object.FindObjectsOfType<MonoBehaviour>().Where(s => !s.awoken))
             {
                 script.awoken = true;
                 script.Send("Awake");
             }
-        }
-
-        static MonoBehaviour[] _Scripts()
-        {
-            return Object.FindObjectsOfType<MonoBehaviour>();
         }
 
         // one frame of dt seconds of real time; a scene asked for in the frame before is loaded first
@@ -49,7 +44,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.Frame();
             Physics.Step();
-            var scripts = _Scripts();
+            var scripts = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (var script in scripts.Where(s => !s.started && s.enabled))
             {
                 script.started = true;
@@ -69,7 +64,7 @@ namespace UnityEngine
 
         static void _DestroyMarked()
         {
-            var dead = objects.Where(o => toDestroy.Any(d => o == d || _IsChildOf(o.transform, d.transform))).ToList();
+            var dead = objects.Where(o => _IsMarked(o.transform)).ToList();
             toDestroy.Clear();
             foreach (var obj in dead)
             {
@@ -84,9 +79,10 @@ namespace UnityEngine
             invokes.RemoveAll(i => !i.target);
         }
 
-        static bool _IsChildOf(Transform child, Transform parent)
+        // marked itself, or through a parent
+        static bool _IsMarked(Transform transform)
         {
-            return child.parent != null && (child.parent == parent || _IsChildOf(child.parent, parent));
+            return transform != null && (toDestroy.Contains(transform.gameObject) || _IsMarked(transform.parent));
         }
 
         internal static void Load(Action build)

@@ -86,7 +86,10 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             active = value;
-            Engine.AwakeActive();
+            if (value)
+            {
+                Engine.AwakeActive();
+            }
         }
 
         public T AddComponent<T>() where T : Component
