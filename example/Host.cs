@@ -29,45 +29,52 @@ public static class Host
             return true;
         }
         float Number(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
-        switch (words[0])
+        try
         {
-            case "open":
-            case "close":
-                Find(words[1]).gameObject.SetActive(words[0] == "open");
-                break;
-            case "set":
-                if (!Set(Find(words[1]), words[2]))
-                {
-                    Console.WriteLine("cannot touch " + words[1]);
-                }
-                break;
-            case "tap":
-                Touch(new Vector3(Number(1), Number(2), 0));
-                break;
-            case "drag":
-                Touch(new Vector3(Screen.width / 2, Screen.height / 2, 0), Number(1));
-                break;
-            case "wait":
-                for (float t = 0; t < Number(1); t += Frame)
-                {
-                    Engine.Step(Frame);
-                }
-                return true;
-            default:
-                var script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => words[0].StartsWith("Action_") && s.GetType().GetMethod(words[0]) != null);
-                if (script == null)
-                {
-                    return false;
-                }
-                try
-                {
-                    script.GetType().GetMethod(words[0]).Invoke(script, null);
-                }
-                catch (TargetInvocationException e)
-                {
-                    Debug.LogException(e.InnerException);
-                }
-                break;
+            switch (words[0])
+            {
+                case "open":
+                case "close":
+                    Find(words[1]).gameObject.SetActive(words[0] == "open");
+                    break;
+                case "set":
+                    if (!Set(Find(words[1]), words[2]))
+                    {
+                        Console.WriteLine("cannot touch " + words[1]);
+                    }
+                    break;
+                case "tap":
+                    Touch(new Vector3(Number(1), Number(2), 0));
+                    break;
+                case "drag":
+                    Touch(new Vector3(Screen.width / 2, Screen.height / 2, 0), Number(1));
+                    break;
+                case "wait":
+                    for (float t = 0; t < Number(1); t += Frame)
+                    {
+                        Engine.Step(Frame);
+                    }
+                    return true;
+                default:
+                    var script = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(s => words[0].StartsWith("Action_") && s.GetType().GetMethod(words[0]) != null);
+                    if (script == null)
+                    {
+                        return false;
+                    }
+                    try
+                    {
+                        script.GetType().GetMethod(words[0]).Invoke(script, null);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        Debug.LogException(e.InnerException);
+                    }
+                    break;
+            }
+        }
+        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+        {
+            return false;
         }
         Engine.Step(Frame);
         return true;

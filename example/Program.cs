@@ -11,16 +11,7 @@ public static class Program
         string move;
         while ((move = Console.ReadLine()) != null)
         {
-            bool done;
-            try
-            {
-                done = Host.Do(move);
-            }
-            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
-            {
-                done = false;
-            }
-            Console.Write(done ? Host.Show() : "unknown move: " + move + "\n");
+            Console.Write(Host.Do(move) ? Host.Show() : "unknown move: " + move + "\n");
         }
         PlayerPrefs.Save();
     }

@@ -43,6 +43,7 @@ public class TouchpadCameraRotater : MonoBehaviour
   public void API_Restart()
   {
     _agreeAroundY = 0;
+    transform.rotation = Quaternion.Euler(_startRotation);
   }
   //------------------------------------------------------------------------------------//
 }

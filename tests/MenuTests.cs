@@ -81,6 +81,9 @@ public class MenuTests : SceneTest
         string output = RunExample(home, "wait 2\n");
         Assert.Contains("textMoney: 0 P", output);
         Assert.DoesNotContain("Exception", output);
+
+        Host.Start();
+        Assert.False(Host.Do("open nothing") || Host.Do("close") || Host.Do("set canvasSettings"));
     }
 
     [Fact]

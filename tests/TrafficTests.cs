@@ -33,6 +33,9 @@ public class TrafficTests : SceneTest
         Assert.Equal(20f, Actions.tcr.API_GetAgreeAroundY());
         Assert.Equal(290f, Actions.mainCamera.transform.rotation.eulerAngles.y, 1);
         Assert.Equal(290f, Actions.policeTransform.rotation.eulerAngles.y, 1);
+
+        Actions.tcr.API_Restart();
+        Assert.Equal(270f, Actions.mainCamera.transform.rotation.eulerAngles.y, 1);
     }
 
     [Fact]
