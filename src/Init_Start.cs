@@ -101,11 +101,11 @@ public class Init_Start : MonoBehaviour
     Time.timeScale = 1;
     lastSelectedCar = DataSaver.SelectedCar;
     lastSelectedClothes = DataSaver.SelectedClothes;
-    InvokeRepeating("_Func", 0f, 0.3f);
+    InvokeRepeating("_RenderSelectedCar", 0f, 0.3f);
   }
 
 
-  private void _Func()
+  private void _RenderSelectedCar()
   {
     if (DataSaver.SelectedCar != lastSelectedCar)
     {
@@ -119,7 +119,7 @@ public class Init_Start : MonoBehaviour
   }
 
 
-  private void _Func2()
+  private void _RenderSelectedClothes()
   {
     policeman.material = clothesGame[DataSaver.SelectedClothes];
   }
@@ -155,7 +155,7 @@ public class Init_Start : MonoBehaviour
         break;
       }
     }
-    _Func2();
+    _RenderSelectedClothes();
   }
   //------------------------------------------------------------------------------------//
   public static void InitializeCommonData()
@@ -329,97 +329,97 @@ public class Init_Start : MonoBehaviour
       padlocksClothes[2].SetActive(true);
     }
 
-    if (DataSaver.Runk >= 00020000)
+    if (DataSaver.Runk >= 20000)
     {
       imageRunk.sprite = spritesRunks[18];
       imageRunk2.sprite = spritesRunks[18];
     }
-    else if (DataSaver.Runk >= 00015400)
+    else if (DataSaver.Runk >= 15400)
     {
       imageRunk.sprite = spritesRunks[17];
       imageRunk2.sprite = spritesRunks[17];
     }
-    else if (DataSaver.Runk >= 00013700)
+    else if (DataSaver.Runk >= 13700)
     {
       imageRunk.sprite = spritesRunks[16];
       imageRunk2.sprite = spritesRunks[16];
     }
-    else if (DataSaver.Runk >= 00012100)
+    else if (DataSaver.Runk >= 12100)
     {
       imageRunk.sprite = spritesRunks[15];
       imageRunk2.sprite = spritesRunks[15];
     }
-    else if (DataSaver.Runk >= 00010600)
+    else if (DataSaver.Runk >= 10600)
     {
       imageRunk.sprite = spritesRunks[14];
       imageRunk2.sprite = spritesRunks[14];
     }
-    else if (DataSaver.Runk >= 00009200)
+    else if (DataSaver.Runk >= 9200)
     {
       imageRunk.sprite = spritesRunks[13];
       imageRunk2.sprite = spritesRunks[13];
     }
-    else if (DataSaver.Runk >= 00007900)
+    else if (DataSaver.Runk >= 7900)
     {
       imageRunk.sprite = spritesRunks[12];
       imageRunk2.sprite = spritesRunks[12];
     }
-    else if (DataSaver.Runk >= 00006600)
+    else if (DataSaver.Runk >= 6600)
     {
       imageRunk.sprite = spritesRunks[11];
       imageRunk2.sprite = spritesRunks[11];
     }
-    else if (DataSaver.Runk >= 00005500)
+    else if (DataSaver.Runk >= 5500)
     {
       imageRunk.sprite = spritesRunks[10];
       imageRunk2.sprite = spritesRunks[10];
     }
-    else if (DataSaver.Runk >= 00004500)
+    else if (DataSaver.Runk >= 4500)
     {
       imageRunk.sprite = spritesRunks[9];
       imageRunk2.sprite = spritesRunks[9];
     }
-    else if (DataSaver.Runk >= 00003600)
+    else if (DataSaver.Runk >= 3600)
     {
       imageRunk.sprite = spritesRunks[8];
       imageRunk2.sprite = spritesRunks[8];
     }
-    else if (DataSaver.Runk >= 00002800)
+    else if (DataSaver.Runk >= 2800)
     {
       imageRunk.sprite = spritesRunks[7];
       imageRunk2.sprite = spritesRunks[7];
     }
-    else if (DataSaver.Runk >= 00002100)
+    else if (DataSaver.Runk >= 2100)
     {
       imageRunk.sprite = spritesRunks[6];
       imageRunk2.sprite = spritesRunks[6];
     }
-    else if (DataSaver.Runk >= 00001500)
+    else if (DataSaver.Runk >= 1500)
     {
       imageRunk.sprite = spritesRunks[5];
       imageRunk2.sprite = spritesRunks[5];
     }
-    else if (DataSaver.Runk >= 00001000)
+    else if (DataSaver.Runk >= 1000)
     {
       imageRunk.sprite = spritesRunks[4];
       imageRunk2.sprite = spritesRunks[4];
     }
-    else if (DataSaver.Runk >= 00000600)
+    else if (DataSaver.Runk >= 600)
     {
       imageRunk.sprite = spritesRunks[3];
       imageRunk2.sprite = spritesRunks[3];
     }
-    else if (DataSaver.Runk >= 00000300)
+    else if (DataSaver.Runk >= 300)
     {
       imageRunk.sprite = spritesRunks[2];
       imageRunk2.sprite = spritesRunks[2];
     }
-    else if (DataSaver.Runk >= 00000100)
+    else if (DataSaver.Runk >= 100)
     {
       imageRunk.sprite = spritesRunks[1];
       imageRunk2.sprite = spritesRunks[1];
     }
-    else if (DataSaver.Runk >= 00000000)
+    else if (DataSaver.Runk >= 0)
     {
       imageRunk.sprite = spritesRunks[0];
       imageRunk2.sprite = spritesRunks[0];
