@@ -108,22 +108,22 @@ public class Init_Game : MonoBehaviour
             DataSaver.Money += salary;
             uag.API_BlockTouchActions();
             string word = (DataSaver.Language == 1)? "Вы получили зарплату в размере": "You've got a salary of";
-            string gradus = string.Empty;
+            string currencyType = string.Empty;
             switch((Currencies)DataSaver.Currency)
             {
                 case Currencies.RUBLE:
-                gradus = "Р";
-                textSalary.text = word + " " + salary + " " + gradus;
+                currencyType = "Р";
+                textSalary.text = word + " " + salary + " " + currencyType;
                 break;
 
                 case Currencies.DOLLAR:
-                gradus = "$";
-                textSalary.text = word + " " + (salary / 63) + " " + gradus;
+                currencyType = "$";
+                textSalary.text = word + " " + (salary / 63) + " " + currencyType;
                 break;
 
                 case Currencies.EURO:
-                gradus = "¥";
-                textSalary.text = word + " " + (salary / 72) + " " + gradus;
+                currencyType = "¥";
+                textSalary.text = word + " " + (salary / 72) + " " + currencyType;
                 break;
             }
 
@@ -138,22 +138,22 @@ public class Init_Game : MonoBehaviour
             DataSaver.Money += premium;
             uag.API_BlockTouchActions();
             string word = (DataSaver.Language == 1)? "Вы получили премию в размере": "You've got a premium of";
-            string gradus = string.Empty;
+            string currencyType = string.Empty;
             switch((Currencies)DataSaver.Currency)
             {
                 case Currencies.RUBLE:
-                gradus = "Р";
-                textSalary.text = word + " " + premium + " " + gradus;
+                currencyType = "Р";
+                textSalary.text = word + " " + premium + " " + currencyType;
                 break;
 
                 case Currencies.DOLLAR:
-                gradus = "$";
-                textSalary.text = word + " " + (premium / 63) + " " + gradus;
+                currencyType = "$";
+                textSalary.text = word + " " + (premium / 63) + " " + currencyType;
                 break;
 
                 case Currencies.EURO:
-                gradus = "¥";
-                textSalary.text = word + " " + (premium / 72) + " " + gradus;
+                currencyType = "¥";
+                textSalary.text = word + " " + (premium / 72) + " " + currencyType;
                 break;
             }
 
@@ -172,7 +172,7 @@ public class Init_Game : MonoBehaviour
 
     void _RenderSlider()
     {
-        _Resolute();
+        _ResolveRunk();
 
         int max = nextRunk - currentRunk;
         int result = 0;
@@ -200,7 +200,7 @@ public class Init_Game : MonoBehaviour
         textDischargedProtocol.text = (DataSaver.Language == 1)? "Выписан протокол": "Discharged Protocol";
     }
 
-    void _Resolute()
+    void _ResolveRunk()
     {
         if(DataSaver.Runk >= 20000) 
         {
