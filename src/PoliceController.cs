@@ -19,7 +19,7 @@ public class PoliceController : MonoBehaviour
 
     void Update()
     {
-        transform.rotation = Quaternion.Euler(new Vector3(startRotation.x, (startRotation.y + tcr.API_GetAgreeAroundY()), startRotation.z));
+        transform.rotation = Quaternion.Euler(new Vector3(startRotation.x, (startRotation.y + tcr.API_GetAngleAroundY()), startRotation.z));
     }
 
 

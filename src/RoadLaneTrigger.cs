@@ -34,6 +34,6 @@ public class RoadLaneTrigger : MonoBehaviour
         if(!tc)
         return;
 
-        tc.APT_SetRoadLane(roadLine);
+        tc.API_SetRoadLane(roadLine);
     }
 }

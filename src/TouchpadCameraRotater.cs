@@ -4,7 +4,7 @@ public class TouchpadCameraRotater : MonoBehaviour
 {
   //------------------------------------------------------------------------------------//
   private float   _sensitivity    = 0.2f;
-  private float   _agreeAroundY   = 0;
+  private float   _angleAroundY   = 0;
   private float   _lastMouseX     = 0;
   private Vector3 _startRotation  = new Vector3();
   //------------------------------------------------------------------------------------//
@@ -26,23 +26,23 @@ public class TouchpadCameraRotater : MonoBehaviour
 
     if (Input.GetMouseButton(0) && Input.mousePosition.x != _lastMouseX)
     {
-      _agreeAroundY += (Input.mousePosition.x - _lastMouseX) * _sensitivity;
+      _angleAroundY += (Input.mousePosition.x - _lastMouseX) * _sensitivity;
       _lastMouseX = Input.mousePosition.x;
-      transform.rotation = Quaternion.Euler(new Vector3(_startRotation.x, _startRotation.y + _agreeAroundY, _startRotation.z));
+      transform.rotation = Quaternion.Euler(new Vector3(_startRotation.x, _startRotation.y + _angleAroundY, _startRotation.z));
     }
   }
   //------------------------------------------------------------------------------------//
 
   //------------------------------------------------------------------------------------//
-  public float API_GetAgreeAroundY()
+  public float API_GetAngleAroundY()
   {
-    return _agreeAroundY;
+    return _angleAroundY;
   }
 
 
   public void API_Restart()
   {
-    _agreeAroundY = 0;
+    _angleAroundY = 0;
     transform.rotation = Quaternion.Euler(_startRotation);
   }
   //------------------------------------------------------------------------------------//

@@ -256,7 +256,7 @@ public class TransportScript : MonoBehaviour
     }
 
 
-    public void APT_SetRoadLane(RoadLane roadLane)
+    public void API_SetRoadLane(RoadLane roadLane)
     {
         if(_isSelectedRoadLine)
         return;

@@ -30,7 +30,7 @@ public class TrafficTests : SceneTest
         Host.Start();
         Do("Action_Play", "set cameraPositionSlider 2", "drag 100");
         Assert.Equal(Actions.cameraPositions[2], Actions.mainCamera.transform.position);
-        Assert.Equal(20f, Actions.tcr.API_GetAgreeAroundY());
+        Assert.Equal(20f, Actions.tcr.API_GetAngleAroundY());
         Assert.Equal(290f, Actions.mainCamera.transform.rotation.eulerAngles.y, 1);
         Assert.Equal(290f, Actions.policeTransform.rotation.eulerAngles.y, 1);
 
