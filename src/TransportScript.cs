@@ -209,7 +209,7 @@ public class TransportScript : MonoBehaviour
 
             float step = Time.deltaTime * _speed;
             if(_isMovingToSidelines)
-            transform.localPosition = new Vector3(transform.localPosition.x + (Time.deltaTime * _speed / 1.5f), transform.localPosition.y, transform.localPosition.z + (step / 1.5f));
+            transform.localPosition = new Vector3(transform.localPosition.x + (step / 1.5f), transform.localPosition.y, transform.localPosition.z + (step / 1.5f));
             else transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z + step);
         }
 

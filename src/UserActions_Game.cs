@@ -552,7 +552,7 @@ public class UserActions_Game : MonoBehaviour
         return;
 
       Ray ray        = mainCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
-      RaycastHit hit = new RaycastHit();
+      RaycastHit hit;
 
       if (Physics.Raycast(ray, out hit))
       {
